@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Persistent looping music player, kept alive across scenes the same way as AudioController.
+/// Persistent looping music player, kept alive across scenes the same way as EffectMusicController.
 /// </summary>
 public class BackgroundMusicController : MonoBehaviour
 {

@@ -4,26 +4,26 @@ using UnityEngine;
 /// Persistent one-shot effect player. The first instance survives scene loads and later copies
 /// destroy themselves.
 /// </summary>
-public class AudioController : MonoBehaviour
+public class EffectMusicController : MonoBehaviour
 {
-	static AudioController instance;
+	static EffectMusicController instance;
 
 	GameObject cameraTemp;
 	AudioSource audioSrc;
 	AudioClip buttonAudioClip;
 		
-	public static AudioController Instance
+	public static EffectMusicController Instance
 	{
 		get
 		{
 			if(instance == null)
 			{
 				// Lazy lookup falls back to creating a new object when none exists in the scene.
-				instance = GameObject.FindObjectOfType(typeof(AudioController)) as AudioController;
+				instance = GameObject.FindObjectOfType(typeof(EffectMusicController)) as EffectMusicController;
 				
 				if(instance == null)
 				{
-					instance = new GameObject("AudioController").AddComponent<AudioController>();
+					instance = new GameObject("EffectMusicController").AddComponent<EffectMusicController>();
 				}
 			}
 			
