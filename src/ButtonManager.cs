@@ -14,6 +14,7 @@ public class ButtonManager : MonoBehaviour
 	public GameObject endingMenu;
 	
 	public AudioClip enterClip;
+	public AudioClip bgMusicClip;
 	
 	public int Score;
 	public tk2dTextMesh scoreText;
@@ -111,6 +112,8 @@ public class ButtonManager : MonoBehaviour
 		// Format "d" prints the integer with no grouping, e.g. 555 shows as "555".
 		scoreText.text = Score.ToString("d");
 	    showText.text = text_str;
+		// Each scene entry starts the music; the same clip already playing keeps going.
+		BackgroundMusicController.Instance.Play(bgMusicClip);
 	    
 	}
 	
