@@ -136,7 +136,7 @@ public class ButtonManager : MonoBehaviour
 		isShare = false;
 		title_enterButton.OnClick += EnterButtonClick;
 		
-	    soundButton.OnClick += SoundButtionClick;
+	    soundButton.OnClick += SoundButtonClick;
 		title_shareButton.OnClick += Title_ShareButtonClick;				
 		text_startButton.OnClick += StartButtonClick;
 		ending_retryButton.OnClick += RetryButtonClick;
@@ -213,7 +213,7 @@ public class ButtonManager : MonoBehaviour
 	    ending_retryButton.OnClick -= RetryButtonClick;
         title_shareButton.OnClick -= Title_ShareButtonClick;
         ending_shareButton.OnClick -= ShareButtonClick;
-		soundButton.OnClick -= SoundButtionClick;
+		soundButton.OnClick -= SoundButtonClick;
 		text_startButton.OnClick -= StartButtonClick;
 		
 		answer1_1.OnClick -= Answer1_1Click;
@@ -305,7 +305,7 @@ public class ButtonManager : MonoBehaviour
 	/// <summary>
 	/// One button toggles both effects and music state together, so the two settings stay in step.
 	/// </summary>
-	void SoundButtionClick()
+	void SoundButtonClick()
 	{
 		Debug.Log("speak.....");
 		PlayerPrefsController.Instance.ChangeSoundEffectState();
